@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace drataVex
@@ -28,5 +29,31 @@ namespace drataVex
     {
         ACTIVE = 0x00000001,
         ATTACHED = 0x00000002
+    }
+
+    /// <summary>
+    /// Win32's DISPLAY_DEVICEW. StateFlags holds DispDevFlags for an adapter and DispDevChildFlags
+    /// for a monitor, which ChildStateFlags reads.
+    /// </summary>
+    [StructLayout( LayoutKind.Sequential, CharSet = CharSet.Unicode )]
+    public struct DISPLAY_DEVICE
+    {
+        public static readonly int SizeOf = Marshal.SizeOf( typeof( DISPLAY_DEVICE ) );
+
+        public int cb;
+        [MarshalAs( UnmanagedType.ByValTStr, SizeConst = 32 )]
+        public string DeviceName;
+        [MarshalAs( UnmanagedType.ByValTStr, SizeConst = 128 )]
+        public string DeviceString;
+        public DispDevFlags StateFlags;
+        [MarshalAs( UnmanagedType.ByValTStr, SizeConst = 128 )]
+        public string DeviceID;
+        [MarshalAs( UnmanagedType.ByValTStr, SizeConst = 128 )]
+        public string DeviceKey;
+
+        public DispDevChildFlags ChildStateFlags
+        {
+            get { return (DispDevChildFlags)StateFlags; }
+        }
     }
 }
