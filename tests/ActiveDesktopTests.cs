@@ -49,17 +49,20 @@ namespace beltaRex.Tests
         [Fact]
         public void DesktopItemOptionsAreSavedByApplyChanges()
         {
-            UseDesktop();
+            UseDesktop( "options|1|0" );
             ActiveDesktop ad = new ActiveDesktop();
             COMPONENTSOPT options = ad.DesktopItemOptions;
-            options.fEnableComponents = true;
-            options.fActiveDesktop = false;
+            Assert.True( options.fEnableComponents );
+            Assert.False( options.fActiveDesktop );
+
+            options.fEnableComponents = false;
+            options.fActiveDesktop = true;
             ad.DesktopItemOptions = options;
             ad.ApplyChanges( ADFlags.All );
 
             COMPONENTSOPT again = new ActiveDesktop().DesktopItemOptions;
-            Assert.True( again.fEnableComponents );
-            Assert.False( again.fActiveDesktop );
+            Assert.False( again.fEnableComponents );
+            Assert.True( again.fActiveDesktop );
         }
 
         [Fact]

@@ -74,6 +74,7 @@ namespace beltaRex
         /// </summary>
         Max = 3
     }
+
     /// <summary>
     /// ModifyDesktopItem flags: which members of COMPONENT to change
     /// </summary>
