@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -9,12 +7,7 @@ namespace beltaRex.Tests
     public class ActiveDesktopTests
     {
         // A desktop file for stubs/ole32.c
-        static void UseDesktop( params string[] lines )
-        {
-            string path = Path.GetTempFileName();
-            File.WriteAllLines( path, lines );
-            Environment.SetEnvironmentVariable( "ACTIVE_DESKTOP", path );
-        }
+        static void UseDesktop( params string[] lines ) => MonitorApiTests.UseFile( "ACTIVE_DESKTOP", lines );
 
         [Fact]
         public void WallpaperStyleAndPatternAreSavedByApplyChanges()

@@ -11,13 +11,16 @@ namespace beltaRex.Tests
 {
     public class MonitorApiTests
     {
-        // A device file for stubs/user32.c
-        internal static void UseDevices( params string[] lines )
+        // Writes a data file for a stand-in and points its environment variable at it
+        internal static void UseFile( string variable, params string[] lines )
         {
             string path = Path.GetTempFileName();
             File.WriteAllLines( path, lines );
-            Environment.SetEnvironmentVariable( "DISPLAY_DEVICES", path );
+            Environment.SetEnvironmentVariable( variable, path );
         }
+
+        // A device file for stubs/user32.c
+        static void UseDevices( params string[] lines ) => UseFile( "DISPLAY_DEVICES", lines );
 
         // The two Xvfb screens, each with a monitor of the given model
         internal static void UsePanels( string model0, string model1 )
