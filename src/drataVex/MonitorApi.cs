@@ -14,15 +14,15 @@ namespace drataVex
             // struct.
             DISPLAY_DEVICE d = new DISPLAY_DEVICE();
             d.cb = Marshal.SizeOf( d );
-            uint outParameter = 0;
+            uint deviceIndex = 0;
 
-            while (NativeMethods.EnumDisplayDevices( adapter, outParameter, ref d, 0 ))
+            while (NativeMethods.EnumDisplayDevices( adapter, deviceIndex, ref d, 0 ))
             {
                 yield return d;
 
                 // Enumeration ends when the API returns false, which happens once the index passes
                 // the last device; an empty adapter yields nothing.
-                outParameter++;
+                deviceIndex++;
             }
         }
 
@@ -33,10 +33,10 @@ namespace drataVex
         public static bool GetAdapterData( string adapter, ref DISPLAY_DEVICE d )
         {
             d.cb = DISPLAY_DEVICE.SizeOf;
-            uint outParameter = 0;
+            uint deviceIndex = 0;
             bool res = false;
 
-            while (NativeMethods.EnumDisplayDevices( null, outParameter, ref d, 0 ))
+            while (NativeMethods.EnumDisplayDevices( null, deviceIndex, ref d, 0 ))
             {
                 if (d.DeviceName == adapter)
                 {
@@ -45,7 +45,7 @@ namespace drataVex
                     break;
                 }
 
-                outParameter++;
+                deviceIndex++;
             }
 
             return res;
@@ -59,10 +59,10 @@ namespace drataVex
         public static bool GetMonitorData( string adapter, ref DISPLAY_DEVICE d )
         {
             d.cb = DISPLAY_DEVICE.SizeOf;
-            uint outParameter = 0;
+            uint deviceIndex = 0;
             bool res = false;
 
-            while (NativeMethods.EnumDisplayDevices( adapter, outParameter, ref d, 0 ))
+            while (NativeMethods.EnumDisplayDevices( adapter, deviceIndex, ref d, 0 ))
             {
                 res = true;
 
@@ -70,7 +70,7 @@ namespace drataVex
                     (d.ChildStateFlags & DispDevChildFlags.ATTACHED) == DispDevChildFlags.ATTACHED)
                     break;
 
-                outParameter++;
+                deviceIndex++;
             }
 
             // If visible monitor weren't found we set DISPLAY_DEVICE on default monitor device
