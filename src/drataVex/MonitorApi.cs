@@ -123,10 +123,6 @@ namespace drataVex
             back = null;
             front = null;
 
-            Screen[] screens = Screen.AllScreens;
-
-            // Enumerates Screen.AllScreens again, so the local screens array is not what is
-            // iterated.
             foreach (Screen screen in Screen.AllScreens)
             {
                 string deviceName = screen.DeviceName;
