@@ -18,8 +18,7 @@ namespace beltaRex
         {
             // Creating the coclass requires COM; the STA thread set up in Program.Main lets this
             // run on the UI thread.
-            ActiveDesktopClass activeDesktopClass = new ActiveDesktopClass();
-            ad = (IActiveDesktop)activeDesktopClass;
+            ad = (IActiveDesktop)new ActiveDesktopClass();
         }
 
         public void ApplyChanges(ADFlags flags)
@@ -202,9 +201,7 @@ namespace beltaRex
 
             for (int i = 0; i < desktopItemCount; i++)
             {
-                COMPONENT comp = GetDesktopItem( i );
-
-                yield return comp;
+                yield return GetDesktopItem( i );
             }
         }
 
@@ -218,9 +215,7 @@ namespace beltaRex
 
             for (int i = 0; i < desktopItemCount; i++)
             {
-                object obj = (object)GetDesktopItem( i );
-
-                yield return obj;
+                yield return GetDesktopItem( i );
             }
         }
 
