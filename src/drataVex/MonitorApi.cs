@@ -125,11 +125,9 @@ namespace drataVex
 
             foreach (Screen screen in Screen.AllScreens)
             {
-                string deviceName = screen.DeviceName;
-
                 DISPLAY_DEVICE d = new DISPLAY_DEVICE();
 
-                if (GetMonitorData( deviceName, ref d ))
+                if (GetMonitorData( screen.DeviceName, ref d ))
                 {
                     if (!string.IsNullOrEmpty( d.DeviceID ))
                     {
