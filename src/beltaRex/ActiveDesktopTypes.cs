@@ -39,7 +39,7 @@ namespace beltaRex
 		/// <summary>
 		/// MAX shares the value 4 with CFHTML.
 		/// </summary>
-		MAX     =4
+		MAX     =CFHTML
 	}
 	
 	/// <summary>
@@ -51,11 +51,11 @@ namespace beltaRex
 		NORMAL        =0x00000001,		
 		FULLSCREEN    =0x00000002,		
 		SPLIT         =0x00000004,
-		VALIDSIZESTATEBITS = (0x00000001 | 0x00000002 | 0x00000004),
+		VALIDSIZESTATEBITS = NORMAL | FULLSCREEN | SPLIT,
 		/// <summary>
 		/// unchecked lets 0xC0000000 fit an int; the combined mask 0xC0000007 is negative.
 		/// </summary>
-		VALIDSTATEBITS =(unchecked((int)0xC0000000 | ((VALIDSIZESTATEBITS) << 0)))
+		VALIDSTATEBITS = unchecked((int)0xC0000000 | VALIDSIZESTATEBITS)
 	}
 	public enum DTI_ADTIWUI 
 	{
