@@ -35,7 +35,7 @@ namespace beltaRex
                 // capacity.
                 sb.Capacity = 260; // MAX_PATH
                 
-                ad.GetWallpaper(sb, sb.Capacity, 0);
+                ad.GetWallpaper(sb, sb.Capacity, ADGetWP.BMP);
 
                 return sb.ToString();
             }
@@ -233,7 +233,7 @@ namespace beltaRex
             void ApplyChanges( ADFlags dwFlags );
 
             void GetWallpaper( [MarshalAs( UnmanagedType.LPWStr )] StringBuilder pwszWallpaper,
-                int cchWallpaper, int dwFlags );
+                int cchWallpaper, ADGetWP dwFlags );
 
             void SetWallpaper( [MarshalAs( UnmanagedType.LPWStr )] string pwszWallpaper, int dwReserved );
 
