@@ -133,12 +133,12 @@ namespace drataVex
                     {
                         // DeviceID is split into at most three parts with empty parts dropped, so
                         // the model code is the second part; for a value of the form
-                        // MONITOR\CMO3228\rest, ss[1] is CMO3228.
-                        string[] ss = d.DeviceID.Split( new char[] { '\\' }, 3, System.StringSplitOptions.RemoveEmptyEntries );
+                        // MONITOR\CMO3228\rest, parts[1] is CMO3228.
+                        string[] parts = d.DeviceID.Split( new char[] { '\\' }, 3, System.StringSplitOptions.RemoveEmptyEntries );
 
-                        if (ss.Length > 1)
+                        if (parts.Length > 1)
                         {
-                            string model = ss[1];
+                            string model = parts[1];
 
                             // Back is checked first, so a screen whose model fits both lists fills
                             // back before it can fill front.
